@@ -1034,6 +1034,66 @@ namespace LDMModbus
 
 
         /// <summary>
+        /// Sends a Modbus write frame of 8 bytes: address, function, register and a 16-bit value
+        /// (both big-endian), then the CRC low byte followed by the high byte.
+        /// </summary>
+        private bool ModbusRegWrite(byte addr, byte cmd, ushort reg, short value)
+        {
+            return ModbusWriteFrame(new byte[] { addr, cmd, (byte)(reg >> 8), (byte)reg, (byte)(value >> 8), (byte)value, 0, 0 });
+        }
+
+        /// <summary>
+        /// Same as ModbusRegWrite with a 32-bit value: the frame is 10 bytes.
+        /// </summary>
+        private bool ModbusReg32Write(byte addr, byte cmd, ushort reg, int value)
+        {
+            return ModbusWriteFrame(new byte[] { addr, cmd, (byte)(reg >> 8), (byte)reg,
+                (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value, 0, 0 });
+        }
+
+        /// <summary>
+        /// Puts the CRC into the last two bytes of sendArray and sends it as ModbusRegRead does.
+        /// It always returns false.
+        /// </summary>
+        private bool ModbusWriteFrame(byte[] sendArray)
+        {
+            if (isOpen)
+            {
+                string str;
+                HexAscii = false;
+                YmodemUpdata = false;
+                int len = sendArray.Length;
+                ushort crc = CRC16(sendArray, len - 2);
+                sendArray[len - 2] = (byte)(crc & 0XFF);
+                sendArray[len - 1] = (byte)(crc >> 8);
+                ReceLen = 0;
+                try
+                {
+                    serialPort.Write(sendArray, 0, len);     // 发送写指令
+                    str = "";
+                    for (int i = 0; i < len; i++)
+                    {
+                        str += sendArray[i].ToString("X2") + " ";
+                    }
+                    tbxSendStr.Text += str + "\r\n";
+                }
+                catch
+                {
+                    ComportOpen();
+                }
+                System.Threading.Thread.Sleep(10);      // 发送后延时10ms 
+                return false;
+            }
+            else
+            {
+                timerModbus.Stop();
+                cbxAutoRead.Checked = false;
+                MessageBox.Show(i18n.Lang.ToI18N("openfirst"), i18n.Lang.ToI18N("error"));
+                return false;
+            }
+        }
+
+        /// <summary>
         /// ASCII发送方法
         /// </summary>
         private bool AsciiSend(byte[] sendArray)

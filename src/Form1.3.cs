@@ -424,7 +424,7 @@ namespace LDMModbus
                 ymodemReceOk = false;
                 this.Invoke(DisAction, showData);
                 btnReset_Click(null, null);
-                if ((WaitforReceive_Byte(1, NAK_TIMEOUT) > 0) && (receivedC[0] == CRC16))
+                if ((WaitforReceive_Byte(1, NAK_TIMEOUT) > 0) && (receivedC[0] == CRC16C))
                 {
                     break;
                 }
@@ -479,7 +479,7 @@ namespace LDMModbus
                         // After block 0 the receiver answers with ACK and then its CRC request, so
                         // two reply bytes are awaited (CmdAckLen = 2). A lone CRC16 byte is
                         // accepted as success too.
-                        if ( ((receivedC[0] == ACK) && (receivedC[1] == CRC16)) || (receivedC[0] == CRC16))
+                        if ( ((receivedC[0] == ACK) && (receivedC[1] == CRC16C)) || (receivedC[0] == CRC16C))
                         {
                             sendOk = true;
                         }

@@ -652,7 +652,6 @@ namespace LDMModbus
             this.Invoke((EventHandler)(UartReceDispatch));      
         }
 
-        private IContainer components;
         private GroupBox groupBox_comsel;
         private Label lbUartState;
         private Button btnCheckComm;
@@ -661,7 +660,6 @@ namespace LDMModbus
         private ComboBox cbxComPort;
         private Label label2;
         private ComboBox cbxBaud;
-        private System.Windows.Forms.Timer timerModbus;
         private Label label3;
         private TextBox tbxAddr;
         private Label lbLDMstate;
