@@ -80,7 +80,7 @@ namespace LDMModbus.i18n
             { "ParaSave", "Save parameters" },
             { "autoread", "Auto read" },
             { "readDist", "Read distance" },
-            { "timeInterval", "Interval (ms)" },
+            { "timeInterval", "Interval" },
             { "readmore", "With signal and temperature" },
             { "distmeasure", "Distance measuring" },
             { "ParaRW", "Parameters" },
