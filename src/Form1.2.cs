@@ -368,7 +368,7 @@ namespace LDMModbus
                                     CmdAckLen = 7;
 
                                     ModbusRegAddr = 45;
-                                    ModbusRegRead(LDMaddr, 0x03, 45, 2);
+                                    ModbusRegRead(LDMaddr, 0x03, 45, 1);
 
                                     break;
                                 case 45:        // read  DAC Error

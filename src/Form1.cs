@@ -467,6 +467,24 @@ namespace LDMModbus
                 {
                     serialPort.Open();
                     isOpen = true;
+                    // Mono never raises DataReceived, so there a background thread looks for
+                    // received bytes while the port is open and hands them to sp_DataReceived.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        new Thread(() =>
+                        {
+                            while (isOpen)
+                            {
+                                try
+                                {
+                                    if (serialPort.BytesToRead > 0)
+                                        sp_DataReceived(serialPort, null);
+                                }
+                                catch (Exception) { }
+                                Thread.Sleep(5);
+                            }
+                        }) { IsBackground = true }.Start();
+                    }
                     lbUartState.Text = Lang.ToI18N("serialbaud")+cbxBaud.Text.Trim();
                     btnOpenComm.Text = Lang.ToI18N("close");
 
