@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -43,6 +45,47 @@ namespace LDMModbus.Tests
             Get<Button>(button).PerformClick();
         }
 
+        /// <summary>Raises KeyDown on a control as a key press of the user does.</summary>
+        public void KeyDown(string name, Keys key)
+        {
+            Raise(name, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        /// <summary>Raises KeyPress on a control; true when the control took the character.</summary>
+        public bool KeyPress(string name, char c)
+        {
+            var e = new KeyPressEventArgs(c);
+            Raise(name, "OnKeyPress", e);
+            return !e.Handled;
+        }
+
+        void Raise(string name, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(name), new object[] { e });
+        }
+
+        /// <summary>
+        /// Runs act and closes the message box it shows (modal under Mono); gives the box's
+        /// "caption: text", or null when none was shown.
+        /// </summary>
+        public string MessageBoxOf(Action act)
+        {
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            act();
+            timer.Stop();
+            return shown;
+        }
+
         /// <summary>Pumps the window's messages until the condition holds; false after 5 s.</summary>
         public bool WaitFor(Func<bool> condition)
         {
@@ -78,6 +121,15 @@ namespace LDMModbus.Tests
             Assert.True(WaitFor(() => Text("lbUartState") == "Connected" && Text("tbxCANReceID") == "400"),
                 "parameter read did not finish: " + Text("tbxRecStr"));
             Pump(50);
+        }
+
+        /// <summary>Reads every parameter again with "Read all"; the read ends with the CAN receive ID.</summary>
+        public void ReadAll()
+        {
+            Tab("tabPage_para");
+            Get<TextBox>("tbxCANReceID").Text = "";
+            Click("btnReadTemp");
+            Assert.True(WaitFor(() => Text("tbxCANReceID") != "" && Text("tbxCANReceID") != "0"), "read did not finish");
         }
 
         public void Dispose()
