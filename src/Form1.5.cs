@@ -13,24 +13,13 @@ namespace LDMModbus
         /// </summary>
         private void ReadRegister(byte reg, short regnum)
         {
-            try
+            if (CheckAddr())
             {
-                LDMaddr = Convert.ToByte(tbxAddr.Text);
-                if ((LDMaddr < 0) || (LDMaddr >= 247))
-                {
-                    MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
-                    return;
-                }
                 CmdAckLen = (byte)(5 + 2 * regnum);
                 tbxSendStr.Text = "";
                 tbxRecStr.Text = "";
                 ModbusRegAddr = reg;
                 ModbusRegRead(LDMaddr, 3, reg, regnum);
-            }
-            catch
-            {
-                MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
-                return;
             }
         }
 
@@ -122,20 +111,24 @@ namespace LDMModbus
         //开始测量
         private void btnMeasure_Click(object sender, EventArgs e)
         {
-            if (CheckAddr())
-            {
-                CmdAckLen = 8;
-                ModbusRegWrite(LDMaddr, 6, MODBUS_REG_STATE, LDM_MEASURING);
-            }
+            WriteLaserState(LDM_MEASURING);
         }
 
         //关闭激光
         private void btnMeasureStop_Click(object sender, EventArgs e)
         {
+            WriteLaserState(LDM_LDCLOSE);
+        }
+
+        /// <summary>
+        /// Writes a laser command to register 1, as btnOpenLD_Click does; the echo shows the state.
+        /// </summary>
+        private void WriteLaserState(byte state)
+        {
             if (CheckAddr())
             {
                 CmdAckLen = 8;
-                ModbusRegWrite(LDMaddr, 6, MODBUS_REG_STATE, LDM_LDCLOSE);
+                ModbusRegWrite(LDMaddr, 6, MODBUS_REG_STATE, state);
             }
         }
 
