@@ -672,8 +672,9 @@ namespace LDMModbus
                         return;
                     }
                     // CheckedChanged fires for the radio being cleared as well as the one being
-                    // set. The Checked test keeps only the newly selected rate from writing.
-                    if (rbFirqs.Checked)
+                    // set, and when the read-back of register 7 checks a radio. The Checked and
+                    // Focused test lets only the rate the user picked write.
+                    if (rbFirqs.Checked && rbFirqs.Focused)
                     {
                         tbxSendStr.Text = "";
                         tbxRecStr.Text = "";
@@ -699,7 +700,7 @@ namespace LDMModbus
                         MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
                         return;
                     }
-                    if (rbFirq5Hz.Checked)
+                    if (rbFirq5Hz.Checked && rbFirq5Hz.Focused)
                     {
                         SetMeasureFirq(1);
                     }
@@ -723,7 +724,7 @@ namespace LDMModbus
                         MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
                         return;
                     }
-                    if (rbFirq10Hz.Checked)
+                    if (rbFirq10Hz.Checked && rbFirq10Hz.Focused)
                     {
                         SetMeasureFirq(2);
                     }
@@ -747,7 +748,7 @@ namespace LDMModbus
                         MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
                         return;
                     }
-                    if (rbFirq20Hz.Checked)
+                    if (rbFirq20Hz.Checked && rbFirq20Hz.Focused)
                     {
                         SetMeasureFirq(3);
                     }
@@ -771,7 +772,7 @@ namespace LDMModbus
                         MessageBox.Show(i18n.Lang.ToI18N("idunvalid"), i18n.Lang.ToI18N("error"));
                         return;
                     }
-                    if (rbFirq30Hz.Checked)
+                    if (rbFirq30Hz.Checked && rbFirq30Hz.Focused)
                     {
                         SetMeasureFirq(4);
                     }

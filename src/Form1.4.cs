@@ -191,7 +191,7 @@ namespace LDMModbus
                     }
                     else
                     {
-                        if (rbFirqVirable.Checked == true)
+                        if (rbFirqVirable.Checked == true && rbFirqVirable.Focused)
                         {
                             SetMeasureFirq(5);
 

@@ -64,6 +64,13 @@ namespace LDMModbus.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(name), new object[] { e });
         }
 
+        /// <summary>Picks a radio button as a mouse click does: it takes the focus, then is clicked.</summary>
+        public void Pick(string radio)
+        {
+            Get<RadioButton>(radio).Focus();
+            Get<RadioButton>(radio).PerformClick();
+        }
+
         /// <summary>
         /// Runs act and closes the message box it shows (modal under Mono); gives the box's
         /// "caption: text", or null when none was shown.

@@ -57,9 +57,13 @@ namespace LDMModbus.Tests
                 w.Click("btnSetTDelay");
                 Assert.True(w.WaitFor(() => w.Text("lb_downInfo") == "Set OK"));
                 Assert.StartsWith("01 06 00 07 00 03", w.Text("tbxSendStr"));
+                // The read-back checks the 20Hz radio button, which writes nothing.
+                w.ReadAll();
+                Assert.True(w.Get<RadioButton>("rbFirq20Hz").Checked);
+                Assert.DoesNotContain("01 06 00 07", w.Text("tbxSendStr"));
 
                 w.Tab("tabPage_distmeasure");
-                w.Get<RadioButton>("rbFirq30Hz").PerformClick();
+                w.Pick("rbFirq30Hz");
                 Assert.True(w.WaitFor(() => w.Text("tbxRecStr").StartsWith("01 06 00 07 00 04")));
                 w.ReadAll();
                 Assert.Equal("30Hz", w.Text("cbxFirq"));
