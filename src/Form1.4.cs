@@ -339,6 +339,11 @@ namespace LDMModbus
                 lbFilepath.Text = dialog.FileName;
                 FilecPath = lbFilepath.Text;
 
+                // The record file that cbxAutosave opened is closed before the chosen one opens.
+                if (FileOpenFlag)
+                {
+                    Filec.Close();
+                }
                 // FileMode.Truncate throws when the file does not exist, so an existing file is
                 // emptied and a missing one is created.
                 if (System.IO.File.Exists(FilecPath))  //检测文件是否存在

@@ -88,6 +88,24 @@ namespace LDMModbus.Tests
         }
 
         [Fact]
+        public void RecordFileWithTheOfferedNameHoldsTheHeaderThenOneRowAReading()
+        {
+            using (var w = new Window())
+            {
+                w.Connect();
+                w.MessageBoxOf(() => w.Click("btnSaveFile"));
+                w.Click("btnSingleMeasure");
+                Assert.True(w.WaitFor(() => w.Text("lbSignal") == "1500uV"));
+                w.Get<CheckBox>("cbxAutosave").Checked = false;
+
+                string[] rows = File.ReadAllLines(w.Text("lbFilepath"), Encoding.GetEncoding("GB2312"));
+                Assert.Equal(new[] { "software ver：105", "offset：12", "device ID：1", "data time\tdist\tsignal\ttemperature" }, rows.Take(4));
+                Assert.Equal(5, rows.Length);
+                Assert.EndsWith("\t12.3456m\t1500uV\t25.3℃", rows[4]);
+            }
+        }
+
+        [Fact]
         public void AutoReadAddsChartPointsAndRecordsOneRowAReading()
         {
             using (var w = new Window())

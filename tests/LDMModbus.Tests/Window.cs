@@ -72,19 +72,24 @@ namespace LDMModbus.Tests
         }
 
         /// <summary>
-        /// Runs act and closes the message box it shows (modal under Mono); gives the box's
-        /// "caption: text", or null when none was shown.
+        /// Runs act and answers the boxes it shows (modal under Mono) as a user who accepts them:
+        /// OK or Yes in a message box, Save in a file dialog, which keeps its offered name. Gives
+        /// the last message box's "caption: text", or null when none was shown.
         /// </summary>
         public string MessageBoxOf(Action act)
         {
             string shown = null;
+            var answered = new System.Collections.Generic.HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && answered.Add(f)).ToList())
                 {
-                    shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    box.Close();
+                    if (box.GetType().Name == "MessageBoxForm")
+                        shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    Button accept = box.Controls.OfType<Button>().First(b => new[] { "OK", "Yes", "Save" }.Contains(b.Text));
+                    // Clicked after the tick: a box it opens runs its own loop.
+                    box.BeginInvoke((Action)accept.PerformClick);
                 }
             };
             timer.Start();
