@@ -20,6 +20,10 @@ namespace LDMModbus.Tests
                     Assert.Equal("Error: Invalid device address (0-246)", w.MessageBoxOf(() => w.Click("btnReadOut1")));
                     Assert.Equal("", w.Text("tbxSendStr"));
                 }
+                w.Tab("tabPage_distmeasure");
+                w.Get<TextBox>("tbxAddr").Text = "300";
+                Assert.Equal("Error: Invalid device address (0-246)", w.MessageBoxOf(() => w.Click("btnLDMRunSatte")));
+                Assert.Equal("", w.Text("tbxSendStr"));
             }
         }
 
