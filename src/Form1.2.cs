@@ -975,34 +975,62 @@ namespace LDMModbus
         /// </summary>
         private bool ModbusRegRead(byte addr, byte cmd, ushort reg, short regnum)
         {
+            byte[] sendArray;
+
+            sendArray = new byte[8];
+            sendArray[0] = (byte)(addr);
+            sendArray[1] = cmd;
+            sendArray[2] = (byte)(reg >> 8);
+            sendArray[3] = (byte)(reg);
+            sendArray[4] = (byte)(regnum >> 8);
+            sendArray[5] = (byte)(regnum);
+            return ModbusWriteFrame(sendArray);
+        }
+
+
+        /// <summary>
+        /// Sends a Modbus write frame of 8 bytes: address, function, register and a 16-bit value
+        /// (both big-endian), then the CRC low byte followed by the high byte. It is the read frame
+        /// with the value in place of the count.
+        /// </summary>
+        private bool ModbusRegWrite(byte addr, byte cmd, ushort reg, short value)
+        {
+            return ModbusRegRead(addr, cmd, reg, value);
+        }
+
+        /// <summary>
+        /// Same as ModbusRegWrite with a 32-bit value: the frame is 10 bytes.
+        /// </summary>
+        private bool ModbusReg32Write(byte addr, byte cmd, ushort reg, int value)
+        {
+            return ModbusWriteFrame(new byte[] { addr, cmd, (byte)(reg >> 8), (byte)reg,
+                (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value, 0, 0 });
+        }
+
+        /// <summary>
+        /// Puts the CRC into the last two bytes of sendArray and sends it. It always returns false.
+        /// </summary>
+        private bool ModbusWriteFrame(byte[] sendArray)
+        {
             if (isOpen)
             {
-                byte[] sendArray;
                 string str;
                 // Sending a Modbus frame leaves update and hex-ASCII modes, so the reply is parsed
                 // as Modbus.
                 HexAscii = false;
                 YmodemUpdata = false;
-                ushort crc = 0;
-
-                sendArray = new byte[10];
-                sendArray[0] = (byte)(addr);
-                sendArray[1] = cmd;
-                sendArray[2] = (byte)(reg >> 8);
-                sendArray[3] = (byte)(reg);
-                sendArray[4] = (byte)(regnum >> 8);
-                sendArray[5] = (byte)(regnum);
-                crc = CRC16(sendArray, 6);
-                sendArray[6] = (byte)(crc & 0XFF);
-                sendArray[7] = (byte)(crc >> 8);
+                int len = sendArray.Length;
+                ushort crc = CRC16(sendArray, len - 2);
+                sendArray[len - 2] = (byte)(crc & 0XFF);
+                sendArray[len - 1] = (byte)(crc >> 8);
                 // The receive count is cleared before sending, so leftover bytes are not combined
                 // with the reply into one frame.
                 ReceLen = 0;
                 try
                 {
-                    serialPort.Write(sendArray, 0, 8);     // 发送读取指令
+                    serialPort.Write(sendArray, 0, len);     // 发送读取指令
                     str = "";
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < len; i++)
                     {
                         str += sendArray[i].ToString("X2") + " ";
                     }
@@ -1024,68 +1052,6 @@ namespace LDMModbus
             {
                 // Trying to send on a closed port stops the polling timer and the auto-read, so
                 // the message box does not pop up again on every tick.
-                timerModbus.Stop();
-                cbxAutoRead.Checked = false;
-                MessageBox.Show(i18n.Lang.ToI18N("openfirst"), i18n.Lang.ToI18N("error"));
-                return false;
-            }
-
-        }
-
-
-        /// <summary>
-        /// Sends a Modbus write frame of 8 bytes: address, function, register and a 16-bit value
-        /// (both big-endian), then the CRC low byte followed by the high byte.
-        /// </summary>
-        private bool ModbusRegWrite(byte addr, byte cmd, ushort reg, short value)
-        {
-            return ModbusWriteFrame(new byte[] { addr, cmd, (byte)(reg >> 8), (byte)reg, (byte)(value >> 8), (byte)value, 0, 0 });
-        }
-
-        /// <summary>
-        /// Same as ModbusRegWrite with a 32-bit value: the frame is 10 bytes.
-        /// </summary>
-        private bool ModbusReg32Write(byte addr, byte cmd, ushort reg, int value)
-        {
-            return ModbusWriteFrame(new byte[] { addr, cmd, (byte)(reg >> 8), (byte)reg,
-                (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value, 0, 0 });
-        }
-
-        /// <summary>
-        /// Puts the CRC into the last two bytes of sendArray and sends it as ModbusRegRead does.
-        /// It always returns false.
-        /// </summary>
-        private bool ModbusWriteFrame(byte[] sendArray)
-        {
-            if (isOpen)
-            {
-                string str;
-                HexAscii = false;
-                YmodemUpdata = false;
-                int len = sendArray.Length;
-                ushort crc = CRC16(sendArray, len - 2);
-                sendArray[len - 2] = (byte)(crc & 0XFF);
-                sendArray[len - 1] = (byte)(crc >> 8);
-                ReceLen = 0;
-                try
-                {
-                    serialPort.Write(sendArray, 0, len);     // 发送写指令
-                    str = "";
-                    for (int i = 0; i < len; i++)
-                    {
-                        str += sendArray[i].ToString("X2") + " ";
-                    }
-                    tbxSendStr.Text += str + "\r\n";
-                }
-                catch
-                {
-                    ComportOpen();
-                }
-                System.Threading.Thread.Sleep(10);      // 发送后延时10ms 
-                return false;
-            }
-            else
-            {
                 timerModbus.Stop();
                 cbxAutoRead.Checked = false;
                 MessageBox.Show(i18n.Lang.ToI18N("openfirst"), i18n.Lang.ToI18N("error"));
