@@ -269,9 +269,10 @@ namespace LDMModbus
 
         private void tbxCANBaud_Validated(object sender, EventArgs e)
         {
-            canBaud = Convert.ToUInt16(tbxCANBaud.Text);
-            // Baud values outside 10..1000 are replaced with 125 and the box is updated to match.
-            if ((canBaud < 10) || (canBaud > 1000))
+            bool valid = UInt16.TryParse(tbxCANBaud.Text, out canBaud);
+            // Baud values outside 10..1000, or a box that holds no such number, are replaced with
+            // 125 and the box is updated to match.
+            if (!valid || (canBaud < 10) || (canBaud > 1000))
             {
                 canBaud = 125;
                 tbxCANBaud.Text = "125";
@@ -281,13 +282,13 @@ namespace LDMModbus
 
         private void tbxCANReceID_Validated(object sender, EventArgs e)
         {      
-            canReceID = Convert.ToUInt32(tbxCANReceID.Text);
+            bool valid = UInt32.TryParse(tbxCANReceID.Text, out canReceID);
             // The ID limit depends on the frame type selected when the box is validated. Standard
             // frames allow 11 bits, so at most 2047 (0x7FF). Extended frames allow 29 bits, so at
-            // most 536870911 (0x1FFFFFFF).
+            // most 536870911 (0x1FFFFFFF). A box that holds no such number is replaced too.
             if (rbCANStand.Checked)
             {
-                if (canReceID > 2047)
+                if (!valid || canReceID > 2047)
                 {
                     canReceID = 774;
                     tbxCANReceID.Text = "774";
@@ -296,7 +297,7 @@ namespace LDMModbus
             }
             else
             {
-                if (canReceID > 536870911)
+                if (!valid || canReceID > 536870911)
                 {
                     canReceID = 774;
                     tbxCANReceID.Text = "774";
@@ -308,11 +309,11 @@ namespace LDMModbus
         private void tbxCANTranID_Validated(object sender, EventArgs e)
         {
             // The limits follow the same rule as the receive ID: 2047 for standard frames,
-            // 0x1FFFFFFF for extended ones.
-            canTranID = Convert.ToUInt32(tbxCANTranID.Text);
+            // 0x1FFFFFFF for extended ones, and a box that holds no such number is replaced.
+            bool valid = UInt32.TryParse(tbxCANTranID.Text, out canTranID);
             if (rbCANStand.Checked)
             {
-                if (canTranID > 2047)
+                if (!valid || canTranID > 2047)
                 {
                     canTranID = 646;
                     tbxCANTranID.Text = "646";
@@ -321,7 +322,7 @@ namespace LDMModbus
             }
             else
             {
-                if (canTranID > 536870911)
+                if (!valid || canTranID > 536870911)
                 {
                     canTranID = 646;
                     tbxCANTranID.Text = "646";

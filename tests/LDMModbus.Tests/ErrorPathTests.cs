@@ -48,6 +48,17 @@ namespace LDMModbus.Tests
                 }));
                 Assert.StartsWith("01 06 00 0A 00 02", w.Text("tbxSendStr"));
                 Assert.DoesNotContain("00 0B", w.Text("tbxSendStr"));
+
+                // A CAN box left empty or holding a minus sign takes its default back.
+                string[][] cases = { new[] { "tbxCANBaud", "", "125", "10~1000" },
+                    new[] { "tbxCANReceID", "-5", "774", "0~2045" }, new[] { "tbxCANTranID", "", "646", "0~2045" } };
+                foreach (string[] c in cases)
+                {
+                    w.Get<TextBox>(c[0]).Focus();
+                    w.Get<TextBox>(c[0]).Text = c[1];
+                    Assert.Equal("Error: The legal parameter range:" + c[3] + "!", w.MessageBoxOf(() => w.Get<Button>("btnCANSet").Focus()));
+                    Assert.Equal(c[2], w.Text(c[0]));
+                }
             }
         }
 
