@@ -337,7 +337,7 @@ namespace LDMModbus
                             // The port name string starts right after the fixed part of
                             // DEV_BROADCAST_PORT, so its size is used as the offset.
                             string sPortName = Marshal.PtrToStringUni(
-                                        (IntPtr)(m.LParam.ToInt32() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
+                                        (IntPtr)(m.LParam.ToInt64() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
                             // The arrival can come for a name already listed; the check keeps it
                             // from being added twice.
                             if (cbxComPort.Items.Contains(sPortName) == false)
@@ -351,7 +351,7 @@ namespace LDMModbus
                         if (lpdb2.dbch_devicetype == DBT_DEVTYP_PORT)
                         {
                             string sPortName = Marshal.PtrToStringUni(
-                                     (IntPtr)(m.LParam.ToInt32() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
+                                     (IntPtr)(m.LParam.ToInt64() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
 
                             if (cbxComPort.Items.Contains(sPortName))
                             {
@@ -359,10 +359,11 @@ namespace LDMModbus
                             }
 
                             // Closing the port on any port removal also drops a session on a
-                            // different port that is still present.
-                            if(serialPort!=null)
+                            // different port that is still present. ComportOpen closes it, so
+                            // isOpen and the UI follow.
+                            if(isOpen)
                             {
-                                serialPort.Close();
+                                ComportOpen();
                             }
                         }
             

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -102,6 +105,36 @@ namespace LDMModbus.Tests
                 Assert.Equal(new[] { "software ver：105", "offset：12", "device ID：1", "data time\tdist\tsignal\ttemperature" }, rows.Take(4));
                 Assert.Equal(5, rows.Length);
                 Assert.EndsWith("\t12.3456m\t1500uV\t25.3℃", rows[4]);
+            }
+        }
+
+        /// <summary>
+        /// Hands the form a WM_DEVICECHANGE broadcast for a serial port, as Windows does when an
+        /// adapter is plugged in (0x8000) or removed (0x8004).
+        /// </summary>
+        static void PortBroadcast(Window w, int change, string port)
+        {
+            IntPtr data = Marshal.AllocHGlobal(12 + 2 * (port.Length + 1));
+            Marshal.Copy(new[] { 12 + 2 * (port.Length + 1), 3, 0 }, 0, data, 3);
+            Marshal.Copy((port + "\0").ToCharArray(), 0, data + 12, port.Length + 1);
+            object[] message = { Message.Create(w.Form.Handle, 0x0219, (IntPtr)change, data) };
+            typeof(Form1).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, message);
+            Marshal.FreeHGlobal(data);
+        }
+
+        [Fact]
+        public void APluggedAdapterIsListedAndARemovedOneClosesThePort()
+        {
+            using (var w = new Window())
+            {
+                w.Connect();
+                PortBroadcast(w, 0x8000, "COM7");
+                Assert.Contains("COM7", w.Get<ComboBox>("cbxComPort").Items.Cast<string>());
+                PortBroadcast(w, 0x8004, "COM7");
+                Assert.Equal("Open", w.Text("btnOpenComm"));
+                Assert.True(w.Get<ComboBox>("cbxComPort").Enabled);
+                w.Click("btnOpenComm");
+                Assert.True(w.WaitFor(() => w.Text("lbUartState") == "Connected" && w.Text("lbLDMstate") != ""));
             }
         }
 
