@@ -221,8 +221,10 @@ namespace LDMModbus
                                     // The analog output estimate is a linear map of the clamped
                                     // distance. Example in mode 3 (4–20 mA): with min 0, max
                                     // 100000 and distance 50000, 50000*16000/100000+4000 gives
-                                    // 12000uA. If DACmaxdist equals DACmindist, the division
-                                    // throws DivideByZeroException.
+                                    // 12000uA. If DACmaxdist equals DACmindist, the scale has no
+                                    // span, and no output is estimated.
+                                    if (DACmaxdist == DACmindist && cbxDACmode.SelectedIndex != 0)
+                                        break;
                                     switch (cbxDACmode.SelectedIndex)
                                     {
                                         case 0:
@@ -537,7 +539,10 @@ namespace LDMModbus
                                     UpdateChart(LDMDist, maxdist, mindist);
                                     out0ut = 0;
                                     // Unlike register 2, this path does not clamp the distance, so
-                                    // the result can fall outside the selected output range.
+                                    // the result can fall outside the selected output range. A
+                                    // scale with no span gives no output, as above.
+                                    if (DACmaxdist == DACmindist && cbxDACmode.SelectedIndex != 0)
+                                        break;
                                     switch (cbxDACmode.SelectedIndex)
                                     {
                                         case 0:
