@@ -60,7 +60,9 @@ namespace LDMModbus
                 // name depend on the machine's locale.
                 FileName = Encoding.Default.GetBytes(Path.GetFileName(tbxFilePath.Text));
                 filereader.Close();
-                // Only files larger than 2048 bytes mark the upload as allowed.
+                // Only files larger than 2048 bytes mark the upload as allowed; a smaller one
+                // clears the mark that an earlier file set.
+                FileVaild = false;
                 if (FileSize > 1024 * 2)
                 {
                     FileVaild = true;
@@ -398,10 +400,15 @@ namespace LDMModbus
         public void ActionDisp(string t)
         {
             lbUpdataState.Text = t;
-            // State 3 is set only after the end block is sent. Only then does the caption return
-            // to its idle text.
+            // State 3 is set only after the end block is sent. Then, or when the upload failed,
+            // the caption returns to its idle text; a failure also leaves update mode.
             if (YmodePara.state == 3)
             {
+                btnDownload.Text = "升级";
+            }
+            else if (t == "升级失败！")
+            {
+                YmodemUpdata = false;
                 btnDownload.Text = "升级";
             }
         }
@@ -643,6 +650,10 @@ namespace LDMModbus
                 showData = "发送固件包,已完成" + YmodePara.process.ToString() + "%";
                 this.Invoke(DisAction, showData);
                 CmdAckLen = 25;
+            }
+            else
+            {
+                this.Invoke(DisAction, "升级失败！");
             }
         }
         /// <summary>
