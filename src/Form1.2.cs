@@ -929,9 +929,9 @@ namespace LDMModbus
             }
             else         // ascii 
             {
-                // The whole buffer is decoded, including the zero padding after ReceLen. The text
-                // is shown only once a CRLF has arrived, so a partial line keeps collecting.
-                str = System.Text.Encoding.Default.GetString(UartReceBuff);
+                // The ReceLen bytes received are decoded. The text is shown only once a CRLF has
+                // arrived, so a partial line keeps collecting.
+                str = System.Text.Encoding.Default.GetString(UartReceBuff, 0, ReceLen);
                 if (str.Contains("\r\n"))
                 {
                     tbxRecStr.Text += str + "\r\n";

@@ -462,7 +462,9 @@ namespace LDMModbus
                 serialPort.ReadTimeout = -1;
                 serialPort.RtsEnable = true;
                 serialPort.ReadBufferSize = 1024;
-                // Runs on every open through this path, after each close.
+                // Runs on every open through this path, after each close, so the handler is taken
+                // off first and never attached twice.
+                serialPort.DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
                 serialPort.DataReceived += new SerialDataReceivedEventHandler(sp_DataReceived);
                 try
                 {
